@@ -1,5 +1,5 @@
 using System;
-using Delegates;
+using static ALVITIA.Apex.ColdGUI.Delegates;
 using UnityEngine;
 
 namespace ALVITIA.Apex.ColdGUI {

@@ -1,4 +1,4 @@
-using Delegates;
+using static ALVITIA.Apex.ColdGUI.Delegates;
 using UnityEngine;
 
 namespace ALVITIA.Apex.ColdGUI {
