@@ -126,7 +126,7 @@ public abstract class AGUIComponent : MonoBehaviour, IComparable, IGUIComponent 
 
 #region GameComponent overloaded methods
 	public virtual void ControlledEnable() {
-		if (transform.parent != null) {
+		if (transform.parent != null && transform.parent.GetComponent<AGUIContainer>() != null) {
 			// Registration must come before UpdateValueChanges, which reads the parent's size when
 			// converting values after a relative flag has changed.
 			parent = transform.parent.GetComponent<AGUIContainer>();
@@ -639,7 +639,7 @@ public abstract class AGUIComponent : MonoBehaviour, IComparable, IGUIComponent 
         // becomes 200 when it turns off. The setter also clears the cached size.
         if (oldRelativeX != relativeX) {
             oldRelativeX = relativeX;
-            Rect size = parent.GetComponentSize();
+            Rect size = parent != null ? parent.GetComponentSize() : new Rect(0, 0, Screen.width, Screen.height);
             if (oldRelativeX) {
                 this.TranslateX /= size.width;
             }
@@ -655,7 +655,7 @@ public abstract class AGUIComponent : MonoBehaviour, IComparable, IGUIComponent 
         
         if (oldRelativeY != relativeY) {
             oldRelativeY = relativeY;
-            Rect size = parent.GetComponentSize();
+            Rect size = parent != null ? parent.GetComponentSize() : new Rect(0, 0, Screen.width, Screen.height);
             if (oldRelativeY) {
                 this.TranslateY /= size.height;
             }
@@ -671,7 +671,7 @@ public abstract class AGUIComponent : MonoBehaviour, IComparable, IGUIComponent 
 
         if (oldRelativeWidth != relativeWidth) {
             oldRelativeWidth = relativeWidth;
-            Rect size = parent.GetComponentSize();
+            Rect size = parent != null ? parent.GetComponentSize() : new Rect(0, 0, Screen.width, Screen.height);
             if (oldRelativeWidth) {
                 this.Width /= size.width;
             } else {
@@ -686,7 +686,7 @@ public abstract class AGUIComponent : MonoBehaviour, IComparable, IGUIComponent 
         
         if (oldRelativeHeight != relativeHeight) {
             oldRelativeHeight = relativeHeight;
-            Rect size = parent.GetComponentSize();
+            Rect size = parent != null ? parent.GetComponentSize() : new Rect(0, 0, Screen.width, Screen.height);
             if (oldRelativeHeight) {
                 this.Height /= size.height;
             } else {

@@ -48,7 +48,7 @@ namespace ALVITIA.Apex.ColdGUI
 
 		/// <summary>
 		/// Wraps children into rows or columns inside the container's size. A child larger than the
-		/// whole container still gets placed, at the start of a new line, and overflows.
+		/// whole container still gets placed, on a line of its own, and overflows.
 		/// </summary>
 		public override IList<Vector2> GetChildOffsets(IGUIContainer container, List<IGUIComponent> children)
 		{
@@ -72,7 +72,7 @@ namespace ALVITIA.Apex.ColdGUI
 					foreach (IGUIComponent child in children)
 					{
 						// Determine if the child fits in the current row...
-						if ((currentX + child.GetComponentSize().width) > totalWidth)
+						if (currentX > 0.0f && (currentX + child.GetComponentSize().width) > totalWidth)
 						{
 							// Child cannot fit in this row.
 							currentX = 0.0f;
@@ -96,7 +96,7 @@ namespace ALVITIA.Apex.ColdGUI
 					{
 						// Mirror of the row case: an overflowing child starts a new column right
 						// of the widest child so far plus HorizontalGap.
-						if ((currentY + child.GetComponentSize().height) > totalHeight)
+						if (currentY > 0.0f && (currentY + child.GetComponentSize().height) > totalHeight)
 						{
 							currentY = 0.0f;
 							currentX += (highestX + this.HorizontalGap);

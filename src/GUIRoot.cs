@@ -265,19 +265,19 @@ namespace ALVITIA.Apex.ColdGUI
 				{
 					// For x borders, the height will cover the entire window.
 					leftRect.width = (Mathf.Abs(this.borderWidth) * 0.5f);
-					topRect.width = Screen.width;
+					leftRect.height = Screen.height;
 					bottomRect.width = leftRect.width;
 					bottomRect.x = Screen.width - bottomRect.width;
-					rightRect.width = topRect.width;
+					bottomRect.height = leftRect.height;
 					
 					bordersAdded = true;
 				}
 				
 				if (this.borderHeight > 0.0f)
 				{
-					leftRect.height = Screen.height;
+					topRect.width = Screen.width;
 					topRect.height = (Mathf.Abs(this.borderHeight) * 0.5f);
-					bottomRect.height = leftRect.height;
+					rightRect.width = topRect.width;
 					rightRect.height = topRect.height;
 					rightRect.y = Screen.height - rightRect.height;
 					

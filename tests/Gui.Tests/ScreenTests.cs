@@ -40,6 +40,7 @@ namespace Gui.Tests
 		[InlineData(ColdGUIScaleMode.ScaleToFit, true, 1600, 900, 2)]
 		[InlineData(ColdGUIScaleMode.ScaleToFit, true, 800, 900, 2)]
 		[InlineData(ColdGUIScaleMode.NoScale, true, 1600, 900, 4)]
+		[InlineData(ColdGUIScaleMode.NoScale, true, 1600, 600, 4)]
 		[InlineData(ColdGUIScaleMode.ScaleToFit, false, 1600, 900, 0)]
 		public void BordersFillTheSpareScreen(ColdGUIScaleMode mode, bool drawBorders, int screenWidth, int screenHeight, int bars)
 		{
@@ -55,6 +56,12 @@ namespace Gui.Tests
 				// The GUI covers 200 to 1400 on the screen; the bars cover the rest.
 				Assert.Equal(200f, drawn[0].Rect.x + drawn[0].Rect.width);
 				Assert.Equal(1400f, drawn[1].Rect.x);
+			}
+			if (mode == ColdGUIScaleMode.NoScale)
+			{
+				// Half the spare width on each side, down the whole screen.
+				Assert.Equal(new Rect(0, 0, 400, screenHeight), drawn[0].Rect);
+				Assert.Equal(new Rect(1200, 0, 400, screenHeight), drawn[2].Rect);
 			}
 		}
 

@@ -29,6 +29,10 @@ namespace Gui.Tests
 			Assert.Empty(root.Children);
 			Assert.Empty(group.Children);
 			Assert.Null(group.Parent);
+
+			// A transform that holds no container leaves the component without a parent.
+			GUILabel loose = Add<GUILabel>(new GameObject("scene").transform);
+			Assert.Null(loose.Parent);
 		}
 
 		[Fact]
@@ -69,6 +73,12 @@ namespace Gui.Tests
 			label.RelativeX = label.RelativeY = label.RelativeWidth = label.RelativeHeight = false;
 			label.UpdateValueChanges();
 			Assert.Equal(new[] { 200f, 150f, 100f, 30f }, new[] { label.TranslateX, label.TranslateY, label.Width, label.Height });
+
+			// A root has no parent and converts against the 800 x 600 screen.
+			root.Width = 400;
+			root.RelativeWidth = true;
+			root.UpdateValueChanges();
+			Assert.Equal(0.5f, root.Width);
 		}
 
 		[Fact]
