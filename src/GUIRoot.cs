@@ -254,21 +254,20 @@ namespace ALVITIA.Apex.ColdGUI
 				
 				// Add 4 borders radiating outwards from the window.
 				Rect leftRect = new Rect();
-				Rect rightRect = new Rect();
-				Rect topRect = new Rect();
 				Rect bottomRect = new Rect();
+				Rect topRect = new Rect();
+				Rect rightRect = new Rect();
 				
 				// Only positive border sizes draw, meaning the screen is larger than the GUI; each
-				// bar takes half the spare space. The rect names do not match where each bar
-				// lands.
+				// bar takes half the spare space.
 				if (this.borderWidth > 0.0f)
 				{
 					// For x borders, the height will cover the entire window.
 					leftRect.width = (Mathf.Abs(this.borderWidth) * 0.5f);
 					leftRect.height = Screen.height;
-					bottomRect.width = leftRect.width;
-					bottomRect.x = Screen.width - bottomRect.width;
-					bottomRect.height = leftRect.height;
+					rightRect.width = leftRect.width;
+					rightRect.x = Screen.width - rightRect.width;
+					rightRect.height = leftRect.height;
 					
 					bordersAdded = true;
 				}
@@ -277,9 +276,9 @@ namespace ALVITIA.Apex.ColdGUI
 				{
 					topRect.width = Screen.width;
 					topRect.height = (Mathf.Abs(this.borderHeight) * 0.5f);
-					rightRect.width = topRect.width;
-					rightRect.height = topRect.height;
-					rightRect.y = Screen.height - rightRect.height;
+					bottomRect.width = topRect.width;
+					bottomRect.height = topRect.height;
+					bottomRect.y = Screen.height - bottomRect.height;
 					
 					bordersAdded = true;
 				}
@@ -288,8 +287,8 @@ namespace ALVITIA.Apex.ColdGUI
 				{
 					UnityEngine.GUI.DrawTexture(leftRect, this.borderTexture);
 					UnityEngine.GUI.DrawTexture(topRect, this.borderTexture);
-					UnityEngine.GUI.DrawTexture(bottomRect, this.borderTexture);
 					UnityEngine.GUI.DrawTexture(rightRect, this.borderTexture);
+					UnityEngine.GUI.DrawTexture(bottomRect, this.borderTexture);
 				}
 			}
 		}
