@@ -48,8 +48,7 @@ namespace ALVITIA.Apex.ColdGUI
 		{
 			get
 			{
-				GUIStyle style = this.Skin.label;
-				return style;
+				return this.Skin.label;
 			}
 		}
 

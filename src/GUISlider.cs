@@ -64,8 +64,7 @@ namespace ALVITIA.Apex.ColdGUI
 		{
 			get
 			{
-				GUIStyle style = this.Skin.horizontalSlider;
-				return style;
+				return this.Skin.horizontalSlider;
 			}
 		}
 		

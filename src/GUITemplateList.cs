@@ -62,11 +62,9 @@ namespace ALVITIA.Apex.ColdGUI
 			if (template.ReferencedObject != null)
 			{
 				// The referenced GameObject needs to be destroyed.
-				AGUIComponent comp = template.ReferencedObject.GetComponent<AGUIComponent>();
 				UnityEngine.Object.Destroy(template.ReferencedObject.gameObject);
 			}
-			bool result = base.Remove(template);
-			return result;
+			return base.Remove(template);
 		}
 		#endregion
 	}

@@ -99,8 +99,7 @@ namespace ALVITIA.Apex.ColdGUI
 		{
 			get
 			{
-				GUIStyle style = this.Skin.textField;
-				return style;
+				return this.Skin.textField;
 			}
 		}
 	}
