@@ -62,7 +62,7 @@ namespace ALVITIA.Apex.ColdGUI
 			// Order 0 and is selected at once.
 			int count = this.Children.Count;
 			GameObject go = new GameObject("GUIGridItem " + count);
-			go.transform.parent = base.transform;
+			go.transform.parent = this.transform;
 			
 			bool makeSelectedImmediately = false;
 			if (count == 0)

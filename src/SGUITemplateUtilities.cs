@@ -16,10 +16,10 @@ namespace ALVITIA.Apex.ColdGUI
 			newComponent.transform.parent = parent;
 			// The AddComponent result is cast with as, so a type not implementing IGUIComponent
 			// yields null here.
-			var constructedTemplate = newComponent.AddComponent(template.ComponentType) as IGUIComponent;
+			var constructedComponent = newComponent.AddComponent(template.ComponentType) as IGUIComponent;
 			
-			template.ApplyProperties(constructedTemplate);
-			template.ApplyEvents(constructedTemplate);	
+			template.ApplyProperties(constructedComponent);
+			template.ApplyEvents(constructedComponent);	
 			
 			// Must be set before recursing, because child templates are parented under this
 			// transform.
